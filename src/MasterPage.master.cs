@@ -1,0 +1,9 @@
+using System;
+
+public partial class MasterPage : System.Web.UI.MasterPage
+{
+    public void SetMapPath(string mappath)
+    {
+        lbl_mappath.Text = mappath;
+    }
+}
