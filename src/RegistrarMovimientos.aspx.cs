@@ -72,7 +72,7 @@ public partial class Inventario_RegistrarMovimientos : System.Web.UI.Page
     {
         string numerouc = txt_numerouc.Text;
         string codigobarras = txt_codigobarras.Text;
-        int fondodoc = Convert.ToInt32(ddl_Archivo.SelectedValue.Equals(string.Empty) ? "0" : ddl_Archivo.SelectedValue);
+        int fondodoc = Convert.ToInt32(ddl_fondodoc.SelectedValue.Equals(string.Empty) ? "0" : ddl_fondodoc.SelectedValue);
         int seccion = Convert.ToInt32(ddl_seccion.SelectedValue.Equals(string.Empty) ? "0" : ddl_seccion.SelectedValue);
         int serie = Convert.ToInt32(ddl_serie.SelectedValue.Equals(string.Empty) ? "0" : ddl_serie.SelectedValue);
         int subserie = Convert.ToInt32(ddl_subserie.SelectedValue.Equals(string.Empty) ? "0" : ddl_subserie.SelectedValue);
@@ -97,7 +97,7 @@ public partial class Inventario_RegistrarMovimientos : System.Web.UI.Page
     protected void gvw_Datos_RowEditing(object sender, GridViewEditEventArgs e)
     {
         string id = gvw_Datos.Rows[e.NewEditIndex].Cells[0].Text;
-        Anthem.Manager.RegisterClientScriptBlock(this.GetType(), "_confirm_", "javascript:abrirPopUp('DetalleInventario.aspx?IdUnidad=" + id + "');", false);
+        Anthem.Manager.RegisterClientScriptBlock(this.GetType(), "_confirm_", "javascript:abrirPopUp('RegistroInventario.aspx?IdUnidad=" + id + "');", false);
     }
     protected void gvw_Datos_RowDeleting(object sender, GridViewDeleteEventArgs e)
     {
