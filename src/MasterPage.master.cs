@@ -1,5 +1,3 @@
-using System;
-
 public partial class MasterPage : System.Web.UI.MasterPage
 {
     public void SetMapPath(string mappath)
