@@ -20,13 +20,13 @@ public class Sitio : IDisposable
         inicio.Environment["PORT"] = "8190";
         objProceso = Process.Start(inicio);
         using HttpClient cliente = new HttpClient();
-        for (DateTime limite = DateTime.Now.AddMinutes(3); ; Thread.Sleep(1000))
+        for (DateTime limite = DateTime.Now.AddMinutes(3); DateTime.Now < limite; Thread.Sleep(1000))
         {
             try
             {
                 if (cliente.GetAsync(Direccion + "Login.aspx").Result.IsSuccessStatusCode) return;
             }
-            catch (AggregateException) when (DateTime.Now < limite)
+            catch (AggregateException)
             {
             }
         }
