@@ -40,6 +40,10 @@ public partial class Inventario_NuevoMovimiento : System.Web.UI.Page
         string idunidad = Request.QueryString["IdUnidad"];
         InventarioCabecera Lt = objInventarioCabeceraBL.ListarInventarioCabecera().Find(
                         delegate(InventarioCabecera obj) { return obj.IdUnidad.Equals(Convert.ToInt32(idunidad.Equals(string.Empty) ? "0" : idunidad)); });
+        if (Lt == null)
+        {
+            return;
+        }
         lbl_NumeroUC.Text = Lt.NumeroUC.ToString();
         lbl_Ubicacion.Text = Lt.Ubicacion;
         lbl_Precinto.Text = Lt.PrecintoActual;

@@ -58,6 +58,10 @@ public partial class Inventario_RegistroInventario : System.Web.UI.Page
         lbl_idunidad.Text = Request.QueryString["IdUnidad"];
         InventarioCabecera Lt = objInventarioCabeceraBL.ListarInventarioCabecera().Find(
                         delegate(InventarioCabecera obj) { return obj.IdUnidad.Equals(Convert.ToInt32(lbl_idunidad.Text.Equals(string.Empty) ? "0" : lbl_idunidad.Text)); });
+        if (Lt == null)
+        {
+            return;
+        }
         txt_numerouc.Text = Lt.NumeroUC.ToString();
         ddl_archivo.SelectedValue = Lt.IdArchivo.ToString();
         txt_ubicacion.Text = Lt.Ubicacion;

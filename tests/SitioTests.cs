@@ -77,6 +77,7 @@ public class SitioTests : IClassFixture<Sitio>
             Assert.Contains(texto, objNavegador.Html);
         }
         Assert.DoesNotContain("CB0005", objNavegador.Html);
+        Assert.DoesNotContain("value=\"1001\"", objNavegador.Abrir("RegistroInventario.aspx?IdUnidad=99").Enviar(("Button1", "Recargar")).Html);
     }
 
     [Fact]
@@ -95,6 +96,7 @@ public class SitioTests : IClassFixture<Sitio>
         Assert.Contains(">1004</span>", objNavegador.Html);
         objNavegador.Enviar((C + "txt_newprecinto", "P-7000"), (C + "btn_grabar", "Grabar"));
         Assert.Contains("alert('Seleccione un contenido.')", objNavegador.Html);
+        Assert.DoesNotContain(">1004</span>", objNavegador.Abrir("NuevoMovimiento.aspx?IdUnidad=99").Html);
         Assert.Equal("0|P-0004", objSitio.Consultar("SELECT COUNT(*), (SELECT PrecintoActual FROM InventarioCabecera WHERE IdUnidad = 4) FROM MovimientoCabecera"));
     }
 
