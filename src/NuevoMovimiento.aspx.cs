@@ -52,7 +52,7 @@ public partial class Inventario_NuevoMovimiento : System.Web.UI.Page
     {
         string idunidad = Request.QueryString["IdUnidad"];
         List<InventarioDetalle> Lt = objInventarioDetalleBL.ListarInventarioDetalle().FindAll(
-                        delegate(InventarioDetalle obj) { return obj.IdUnidad.Equals(Convert.ToInt32(idunidad.Equals(string.Empty) ? "0" : idunidad)) && obj.Estado.Equals(Convert.ToInt32(rb_tipomov.SelectedValue.Equals("1") ? "2" : "1")); });
+                        delegate(InventarioDetalle obj) { return obj.IdUnidad.Equals(Convert.ToInt32(idunidad.Equals(string.Empty) ? "0" : idunidad)) && obj.Estado.Equals(rb_tipomov.SelectedValue.Equals("1") ? 2 : 1); });
         gvw_Datos.DataSource = Lt;
         gvw_Datos.DataBind();
     }
@@ -62,7 +62,7 @@ public partial class Inventario_NuevoMovimiento : System.Web.UI.Page
         try
         {
             MovimientoCabecera beMovimientoCabecera = LeerCabecera();
-            idmovimientocabecera = Convert.ToInt32(objMovimientoCabeceraBL.InsertarMovimientoCabecera(beMovimientoCabecera));
+            idmovimientocabecera = objMovimientoCabeceraBL.InsertarMovimientoCabecera(beMovimientoCabecera);
         }
         catch (Exception)
         {
